@@ -284,8 +284,8 @@ namespace Calbelia.Pen.Search
 		}
 
 		/// <summary>
-		/// This event is used to publish the found files. It updates the count, hands the list to
-		/// the results control and switches tabs.
+		/// This event is used to publish the found files. It updates the count, switches tabs and
+		/// hands the list to the results control.
 		/// </summary>
 		private void m_CriteriaCtrl_CausesValidationChanged(object sender, EventArgs e)
 		{
@@ -297,10 +297,11 @@ namespace Calbelia.Pen.Search
 				len = m_CriteriaCtrl.FileNames.Length;
 			}
 			m_StatusBarPanel.Text = String.Format(Calbelia.Pen.Utils.LResManager.GetString(Calbelia.Pen.Utils.UIPackage.Criteria, "NbFilesFound"), len);
+			// Index 1 is the results page, the second page added to the tab control. It is selected
+			// first: the results control loads, and creates its context menu, when its page shows.
+			m_TabControl.SelectedIndex = 1;
 			// The results control receives the same array, null included.
 			m_ResultsCtrl.FileNames = m_CriteriaCtrl.FileNames;
-			// Index 1 is the results page, the second page added to the tab control.
-			m_TabControl.SelectedIndex = 1;
 		}
 
 		private void LSearchForm_Load(object sender, System.EventArgs e)
