@@ -157,5 +157,167 @@ namespace Calbelia.Pen.Search.Tests
 			Assert.Equal("1 file(s) found", Search(form, out rows));
 			Assert.Equal(new string[] { m_ui.Dir + "/sub|b.pen" }, rows);
 		}
+
+		/// <summary>Opens the window on Dir and searches it with the default criteria.</summary>
+		private ListView Results(params string[] names)
+		{
+			foreach (string name in names)
+				m_ui.Pen(name, "PEN-1", 1, "ATTENTION", "Ann", "", "2026-03-01T10:00:00", "2026-03-01T10:00:00", "2026-03-01T10:00:00");
+			SearchForm form = m_ui.Open();
+			form.Folder = m_ui.Dir;
+			string[] rows;
+			Search(form, out rows);
+			return Ui.Find<ListView>(form, "m_FileListView");
+		}
+
+		private static bool[] Enabled(ListView list)
+		{
+			bool[] enabled = new bool[4];
+			for (int i = 0; i < 4; i++)
+				enabled[i] = list.ContextMenu.MenuItems[i].Enabled;
+			return enabled;
+		}
+
+		[Fact]
+		public void ResultCommandsFollowTheSelectionAndStartTheirPrograms()
+		{
+			ListView list = Results("a.pen", "b.pen");
+			string a = list.Items[0].SubItems[1].Text + "\\" + list.Items[0].Text;
+			string b = list.Items[1].SubItems[1].Text + "\\" + list.Items[1].Text;
+			Menu.MenuItemCollection menu = list.ContextMenu.MenuItems;
+			Assert.Equal(new bool[] { false, false, false, false }, Enabled(list));
+
+			list.Items[0].Selected = true;
+			Ui.Pump();
+			Assert.Equal(new bool[] { true, true, true, true }, Enabled(list));
+			menu[0].PerformClick();
+			Assert.Equal(new string[] { "explorer /n,/select," + a }, m_ui.StubLines(1));
+
+			Ui.Raise(list, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.A));
+			Assert.Equal(2, list.SelectedItems.Count);
+			Assert.Equal(new bool[] { false, true, true, false }, Enabled(list));
+			menu[1].PerformClick();
+			menu[2].PerformClick();
+			list.Items[0].Selected = false;
+			Ui.Raise(list, "OnDoubleClick", EventArgs.Empty);
+			string[] lines = m_ui.StubLines(6);
+			Array.Sort(lines, 1, 5);
+			Assert.Equal(new string[] { lines[0], "ioReader.exe " + a, "ioReader.exe " + b, "ioReader.exe " + b,
+				"Properties.exe " + a, "Properties.exe " + b }, lines);
+		}
+
+		[Fact]
+		public void RenameMovesTheFileOnlyToAPenNameThatIsFree()
+		{
+			ListView list = Results("a.pen", "c.pen");
+			list.Items[0].Selected = true;
+			Ui.Pump();
+			// Rename, type the name, press Enter: the list's own label editor ends the edit.
+			Action<string> rename = delegate(string name)
+			{
+				list.ContextMenu.MenuItems[3].PerformClick();
+				object editor = Ui.Field(list, "item_control");
+				((TextBox)Ui.Field(editor, "edit_text_box")).Text = name;
+				Ui.Raise(editor, "EndEdit", list.Items[0]);
+			};
+
+			Assert.Equal(new string[] { "The file name must end with .pen." },
+				Ui.Answering(delegate { rename("b.txt"); }, Ui.Ok));
+			Assert.Equal("a.pen", list.Items[0].Text);
+			Assert.Single(Ui.Answering(delegate { rename("c.pen"); }, Ui.Ok));
+			Assert.Equal("a.pen", list.Items[0].Text);
+			Assert.True(File.Exists(Path.Combine(m_ui.Dir, "a.pen")));
+
+			rename("b.pen");
+			Assert.Equal("b.pen", list.Items[0].Text);
+			Assert.False(File.Exists(Path.Combine(m_ui.Dir, "a.pen")));
+			Assert.True(File.Exists(Path.Combine(m_ui.Dir, "b.pen")));
+		}
+
+		private static string[] Names(SearchForm form)
+		{
+			string[] rows;
+			Search(form, out rows);
+			Ui.Find<TabControl>(form, "m_TabControl").SelectedIndex = 0;
+			for (int i = 0; i < rows.Length; i++)
+				rows[i] = rows[i].Substring(rows[i].IndexOf('|') + 1);
+			return rows;
+		}
+
+		[Fact]
+		public void DateRangesLimitTheChosenDateKind()
+		{
+			string now = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
+			string old = "2020-01-01T00:00:00";
+			m_ui.Pen("before.pen", "P", 1, "ATTENTION", "", "", old, "2026-03-09T23:59:59", old);
+			m_ui.Pen("on.pen", "P", 1, "ATTENTION", "", "", old, "2026-03-10T12:00:00", old);
+			m_ui.Pen("after.pen", "P", 1, "ATTENTION", "", "", old, "2026-03-11T00:00:00", old);
+			m_ui.Pen("far.pen", "P", 1, "ATTENTION", "", "", now, "2026-03-13T00:00:00", old);
+			m_ui.Pen("modified.pen", "P", 1, "ATTENTION", "", "", old, "2020-01-01T00:00:00", now);
+			SearchForm form = m_ui.Open();
+			form.Folder = m_ui.Dir;
+			ComboBox type = Box(form, "m_DateTypeCombobox");
+			ComboBox range = Box(form, "m_DateRangeCombobox");
+			Ui.Find<DateTimePicker>(form, "m_DateDateTimePicker").Value = new DateTime(2026, 3, 10, 8, 0, 0);
+
+			Ui.Choose(type, (uint)CriteriaControl.DateTypeEnum.Creation);
+			Ui.Choose(range, (uint)CriteriaControl.DateRangeEnum.Exactly);
+			Assert.Equal(new string[] { "on.pen" }, Names(form));
+			Ui.Choose(range, (uint)CriteriaControl.DateRangeEnum.Before);
+			Assert.Equal(new string[] { "before.pen", "modified.pen" }, Names(form));
+			Ui.Choose(range, (uint)CriteriaControl.DateRangeEnum.After);
+			Assert.Equal(new string[] { "after.pen", "far.pen" }, Names(form));
+			Ui.Choose(range, (uint)CriteriaControl.DateRangeEnum.WithinTwoDays);
+			Assert.Equal(new string[] { "after.pen", "before.pen", "on.pen" }, Names(form));
+			Ui.Choose(range, (uint)CriteriaControl.DateRangeEnum.Today);
+			Assert.Empty(Names(form));
+			Ui.Choose(type, (uint)CriteriaControl.DateTypeEnum.Modification);
+			Assert.Equal(new string[] { "modified.pen" }, Names(form));
+			Ui.Choose(type, (uint)CriteriaControl.DateTypeEnum.Download);
+			Assert.Equal(new string[] { "far.pen" }, Names(form));
+			Ui.Choose(range, (uint)CriteriaControl.DateRangeEnum.Any);
+			Assert.Equal(5, Names(form).Length);
+		}
+
+		[Fact]
+		public void LastDownloadFindsThatPensDocumentsFromItsDownloadOn()
+		{
+			m_ui.Pen("new.pen", "PEN-7", 1, "ATTENTION", "", "", "2026-12-01T09:00:00", "2026-12-01T09:00:00", "2026-12-01T09:00:00");
+			m_ui.Pen("old.pen", "PEN-7", 1, "ATTENTION", "", "", "2026-12-01T08:59:59", "2026-12-01T09:00:00", "2026-12-01T09:00:00");
+			m_ui.Pen("other.pen", "PEN-8", 1, "ATTENTION", "", "", "2026-12-05T09:00:00", "2026-12-05T09:00:00", "2026-12-05T09:00:00");
+			m_ui.Set(Registry.CurrentUser, @"Software\Calbelia\Pen\Pens", "LastDownloadedPen", "PEN-7");
+			m_ui.Set(Registry.CurrentUser, @"Software\Calbelia\Pen\Pens\PEN-7", "LastDownloadDate", "2026-12-01T09:00:00");
+			SearchForm form = m_ui.Open();
+			form.Folder = m_ui.Dir;
+			Ui.Find<CheckBox>(form, "m_LastDownloadCheckbox").Checked = true;
+			string[] rows;
+
+			Assert.Equal(new string[] { "new.pen" }, Names(form));
+
+			m_ui.Set(Registry.CurrentUser, @"Software\Calbelia\Pen\Pens\PEN-7", "LastDownloadDate", null);
+			Assert.Equal("0 file(s) found", Search(form, out rows));
+			Assert.Empty(rows);
+			Ui.Find<TabControl>(form, "m_TabControl").SelectedIndex = 0;
+			m_ui.Set(Registry.CurrentUser, @"Software\Calbelia\Pen\Pens", "LastDownloadedPen", null);
+			Assert.Equal("0 file(s) found", Search(form, out rows));
+		}
+
+		[Fact]
+		public void DateHelpersFillOneLabelledItemPerValue()
+		{
+			ComboBox box = new ComboBox();
+			new DateRangeHelper(ref box).Fill(new uint[] { 1024, 0, 16, 3 });
+			new DateTypeHelper(ref box).Fill(new uint[] { 2, 9 });
+
+			string[] labels = new string[box.Items.Count];
+			uint[] values = new uint[box.Items.Count];
+			for (int i = 0; i < labels.Length; i++)
+			{
+				labels[i] = box.Items[i].ToString();
+				values[i] = ((LComboBoxItem)box.Items[i]).Value;
+			}
+			Assert.Equal(new string[] { "Within two months of", "Any time", "Exactly on", "", "Modification date", "" }, labels);
+			Assert.Equal(new uint[] { 1024, 0, 16, 3, 2, 9 }, values);
+		}
 	}
 }

@@ -116,10 +116,10 @@ namespace Calbelia.Pen.Search.Tests
 			return box.SelectedItem.ToString();
 		}
 
-		/// <summary>Calls a control's protected On... method, as the window system would.</summary>
-		public static void Raise(Control control, string method, EventArgs e)
+		/// <summary>Calls a control's own method, such as a protected On... one, as the window system would.</summary>
+		public static void Raise(object control, string method, object argument)
 		{
-			control.GetType().GetMethod(method, Any, null, new Type[] { e.GetType() }, null).Invoke(control, new object[] { e });
+			control.GetType().GetMethod(method, Any, null, new Type[] { argument.GetType() }, null).Invoke(control, new object[] { argument });
 			Pump();
 		}
 

@@ -215,7 +215,7 @@ namespace Calbelia.Pen.Search
 		{
 			// The helper programs are expected in the same folder as the running executable.
 			string szExePath = Application.ExecutablePath;
-			int nLastBackSlashPos = szExePath.LastIndexOf('\\');
+			int nLastBackSlashPos = szExePath.LastIndexOf(Path.DirectorySeparatorChar);
 			string szParsedExePath = szExePath.Substring(0, nLastBackSlashPos);	
 			StartProcessOnEachSelectedFile(szParsedExePath+@"\ioReader.exe");
 		}
@@ -223,7 +223,7 @@ namespace Calbelia.Pen.Search
 		private void OnEditEmbeddedTags(Object sender, EventArgs Evt)
 		{
 			string szExePath = Application.ExecutablePath;
-			int nLastBackSlashPos = szExePath.LastIndexOf('\\');
+			int nLastBackSlashPos = szExePath.LastIndexOf(Path.DirectorySeparatorChar);
 			string szParsedExePath = szExePath.Substring(0, nLastBackSlashPos);	
 			StartProcessOnEachSelectedFile(szParsedExePath+@"\Properties.exe");
 		}
