@@ -212,26 +212,34 @@ namespace Calbelia.Pen.Search.Tests
 			ListView list = Results("a.pen", "c.pen");
 			list.Items[0].Selected = true;
 			Ui.Pump();
-			// Rename, type the name, press Enter: the list's own label editor ends the edit.
-			Action<string> rename = delegate(string name)
+			// Rename, type the name, end the edit with the list's own label editor, as Enter or a
+			// click elsewhere does; a click on the list's empty area first clears the selection.
+			Action<string, bool> rename = delegate(string name, bool clickAway)
 			{
 				list.ContextMenu.MenuItems[3].PerformClick();
+				if (clickAway)
+					list.SelectedItems.Clear();
 				object editor = Ui.Field(list, "item_control");
 				((TextBox)Ui.Field(editor, "edit_text_box")).Text = name;
 				Ui.Raise(editor, "EndEdit", list.Items[0]);
 			};
 
 			Assert.Equal(new string[] { "The file name must end with .pen." },
-				Ui.Answering(delegate { rename("b.txt"); }, Ui.Ok));
+				Ui.Answering(delegate { rename("b.txt", false); }, Ui.Ok));
 			Assert.Equal("a.pen", list.Items[0].Text);
-			Assert.Single(Ui.Answering(delegate { rename("c.pen"); }, Ui.Ok));
+			Assert.Single(Ui.Answering(delegate { rename("c.pen", false); }, Ui.Ok));
 			Assert.Equal("a.pen", list.Items[0].Text);
 			Assert.True(File.Exists(Path.Combine(m_ui.Dir, "a.pen")));
 
-			rename("b.pen");
+			rename("b.pen", false);
 			Assert.Equal("b.pen", list.Items[0].Text);
 			Assert.False(File.Exists(Path.Combine(m_ui.Dir, "a.pen")));
 			Assert.True(File.Exists(Path.Combine(m_ui.Dir, "b.pen")));
+
+			rename("d.pen", true);
+			Assert.Equal("d.pen", list.Items[0].Text);
+			Assert.False(File.Exists(Path.Combine(m_ui.Dir, "b.pen")));
+			Assert.True(File.Exists(Path.Combine(m_ui.Dir, "d.pen")));
 		}
 
 		private static string[] Names(SearchForm form)

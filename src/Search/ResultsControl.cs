@@ -286,7 +286,7 @@ namespace Calbelia.Pen.Search
 
 		private void OnFileListViewAfterLabelEdit(object sender, LabelEditEventArgs Evt)
 		{
-			ListViewItem FileItemToChange = m_FileListView.SelectedItems[0];
+			ListViewItem FileItemToChange = m_FileListView.Items[Evt.Item];
 
 			// Label is null when the user cancels the edit, and then nothing is renamed.
 			if(Evt.Label != null)
