@@ -182,14 +182,15 @@ namespace Calbelia.Pen.Search
 				// one argument.
 				sPenFilePath = @""""+sPenFilePath+@"""";
 				processStartInfo.Arguments = sPenFilePath;
-				// A file that fails to launch is skipped so the remaining selected files are still
-				// opened.
+				// A file that fails to launch is reported, then skipped so the remaining selected
+				// files are still opened.
 				try
 				{
 					System.Diagnostics.Process.Start(processStartInfo);
 				}
-				catch(Exception)
+				catch(Exception Evt1)
 				{
+					MessageBox.Show(ExecPathName+"\n"+Evt1.Message, LResManager.GetString(UIPackage.Search_strings, "EMStartErrorTitle"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}//foreach
 		}
