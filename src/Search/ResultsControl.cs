@@ -216,16 +216,16 @@ namespace Calbelia.Pen.Search
 		{
 			// The helper programs are expected in the same folder as the running executable.
 			string szExePath = Application.ExecutablePath;
-			int nLastBackSlashPos = szExePath.LastIndexOf(Path.DirectorySeparatorChar);
-			string szParsedExePath = szExePath.Substring(0, nLastBackSlashPos);	
+			int nLastSeparatorPos = szExePath.LastIndexOf(Path.DirectorySeparatorChar);
+			string szParsedExePath = szExePath.Substring(0, nLastSeparatorPos);	
 			StartProcessOnEachSelectedFile(szParsedExePath+@"\ioReader.exe");
 		}
 
 		private void OnEditEmbeddedTags(Object sender, EventArgs Evt)
 		{
 			string szExePath = Application.ExecutablePath;
-			int nLastBackSlashPos = szExePath.LastIndexOf(Path.DirectorySeparatorChar);
-			string szParsedExePath = szExePath.Substring(0, nLastBackSlashPos);	
+			int nLastSeparatorPos = szExePath.LastIndexOf(Path.DirectorySeparatorChar);
+			string szParsedExePath = szExePath.Substring(0, nLastSeparatorPos);	
 			StartProcessOnEachSelectedFile(szParsedExePath+@"\Properties.exe");
 		}
 
@@ -303,7 +303,7 @@ namespace Calbelia.Pen.Search
 					return;
 				}
 		
-				string sNewName = Evt.Label.Clone() as string;
+				string sNewName = Evt.Label;
 				
 				// An unchanged name skips the move.
 				if(sNewName != m_OldFileName)
@@ -328,7 +328,7 @@ namespace Calbelia.Pen.Search
 			ListViewItem FileItemToRename = m_FileListView.SelectedItems[0];
 
 			// The old name is kept here because AfterLabelEdit receives only the new label.
-			m_OldFileName = FileItemToRename.SubItems[LISTVIEW_SUBITEM_NAME].Text.Clone() as string;
+			m_OldFileName = FileItemToRename.SubItems[LISTVIEW_SUBITEM_NAME].Text;
 		}
 		#endregion		
 	}
