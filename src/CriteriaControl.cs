@@ -141,9 +141,9 @@ namespace Calbelia.Pen
                     // PAY ATTENTION TO THE ORDER!
                     m_stringValues = new uint[]
                     { 
-                        (uint)0, 
-                        (uint)1,
-                        (uint)2
+                        (uint)DateTypeEnum.Download, 
+                        (uint)DateTypeEnum.Creation,
+                        (uint)DateTypeEnum.Modification
                     };
 
                     m_stringNames = new string[]
@@ -817,7 +817,7 @@ namespace Calbelia.Pen
                 string authorName = keyword;
 
                 RuleConst.StatusEnum status =
-                    (RuleConst.StatusEnum)(uint)m_statusHelper.GetSelectedValue();
+                    (RuleConst.StatusEnum)m_statusHelper.GetSelectedValue();
 
                 // Get date criteria
                 DateTime downloadMinDate = DateTime.MinValue;
