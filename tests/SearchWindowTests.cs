@@ -10,7 +10,7 @@ using Xunit;
 namespace Calbelia.Pen.Search.Tests
 {
 	/// <summary>
-	/// The jobs of the search window, each driven through the real forms.
+	/// What a user does in the search window, each driven through the real forms.
 	/// </summary>
 	public class SearchWindowTests : IDisposable
 	{
